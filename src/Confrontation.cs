@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Three-step ordinal; no uses are shown here.
+/// </summary>
+public enum Confrontation
+{
+    one,
+    two, 
+    three
+}

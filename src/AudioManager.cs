@@ -82,9 +82,8 @@ public class AudioManager : MonoBehaviour
         {
             if (entry.Name == name)
             {
-                // Sets the entry's stored Pitch, not the source's, so the playing sound is not
-                // affected.
-                entry.Pitch = range;
+                // The pitch persists on the source for later plays.
+                entry.Source.pitch = range;
                 entry.Source.Play();
                 break;
             }

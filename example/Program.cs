@@ -37,7 +37,7 @@ void Press(bool down)
 
 void LayCommon()
 {
-    camera = Make("Camera").Lay<Camera>(new { orthographicSize = 5f });
+    camera = Make("Camera").Lay<Camera>();
     camera.transform.localPosition = new Vector3(0, 0, -10);
     var names = new[] { "option", "what are you", "no", "hoverStir", "stir" };
     Make("AudioManager").Lay<AudioManager>(new { AudioEntries = names.Select(name => new AudioEntry { Name = name }).ToList() });
@@ -54,7 +54,6 @@ void LayWakeUp()
     var parent = Make("Sleeper");
     var body = parent.Lay<Rigidbody2D>();
     parent.Lay<Animator>();
-    parent.Lay<WakeDragableParent>();
     var sleepies = Make("Sleepies", parent);
     sleepies.Lay<AudioSource>();
     var figure = Make("Figure", parent);

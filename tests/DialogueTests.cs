@@ -177,7 +177,7 @@ public class DialogueTests : GameTest
     }
 
     [Theory]
-    [InlineData("I wish I could.", "No.", "Get away from me...")]
+    [InlineData("No.", "I really have to get this done.", "Get away from me...")]
     [InlineData("I wish I could.", "I really have to get this done.", "Please, just leave me alone...")]
     [InlineData("Begin.", "I wish I could.", "I just need a break...")]
     public void SecondConfrontationAnswersTheFourthAndFifthChoices(string fourth, string fifth, string line)

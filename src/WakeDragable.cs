@@ -51,7 +51,7 @@ public class WakeDragable : Clickable
     public override void OnMouseDown()
     {
         base.OnMouseDown();
-        Offset = transform.localPosition - FindObjectOfType<Camera>().ScreenToWorldPoint(Input.mousePosition);
+        Offset = transform.localPosition - FindObjectOfType<Camera>().ScreenToWorldPoint(Input.mousePosition) / (4 * Lethargy);
     }
 
     public override void OnMouseUp()
@@ -113,9 +113,9 @@ public class WakeDragable : Clickable
                 // fraction of the cursor's travel.
                 float real = 4 * Lethargy;
                 Vector3 mousePos = FindObjectOfType<Camera>().ScreenToWorldPoint(Input.mousePosition);
-                mousePos += Offset;
+                mousePos = mousePos / real + Offset;
                 // z is forced to 0 so the sleeper stays in the 2D plane.
-                transform.localPosition = new Vector3(mousePos.x / real, mousePos.y / real, 0f);
+                transform.localPosition = new Vector3(mousePos.x, mousePos.y, 0f);
             }
         }
         else

@@ -75,12 +75,12 @@ public class FinalClusterController : Clickable
         {
             // Higher Lethargy slows the pull, e.g. Lethargy 4 gives a quarter of the speed for the
             // same mouse distance.
-            float real = 1f / Lethargy;
+            float speed = 1f / Lethargy;
             Vector3 mousePos = FindObjectOfType<Camera>().ScreenToWorldPoint(Input.mousePosition);
             // Only the horizontal gap to the cursor drives movement, so speed grows with distance
             // and drops to zero under the cursor.
             Dir = new Vector3(mousePos.x - ParentRigidbody.transform.position.x, 0f, 0f);
-            ParentRigidbody.velocity = Dir * real;
+            ParentRigidbody.velocity = Dir * speed;
         }
 
         // The camera trails the body by 4 units on x.
@@ -149,7 +149,7 @@ public class FinalClusterController : Clickable
         }
         else if (transform.position.x < -325f)
         {
-            UnrecovarableSap();
+            UnrecoverableSap();
         }
         else
         {
@@ -159,10 +159,10 @@ public class FinalClusterController : Clickable
         // The pivot copies the camera roll so the figure tilts with the view.
         Pivot.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, Camera.transform.rotation.eulerAngles.z));
 
-        var particeles = FindObjectsOfType<ParticleSystem>();
-        foreach(ParticleSystem f in particeles)
+        var particles = FindObjectsOfType<ParticleSystem>();
+        foreach(ParticleSystem particleSystem in particles)
         {
-            var velocity = f.velocityOverLifetime;
+            var velocity = particleSystem.velocityOverLifetime;
            // Particle drift grows with the tilt: 0 degrees gives 20, 20 degrees gives 60.
            velocity.xMultiplier = Camera.transform.rotation.eulerAngles.z * 2f + 20f;
         }
@@ -206,7 +206,7 @@ public class FinalClusterController : Clickable
         }
     }
 
-    private void UnrecovarableSap()
+    private void UnrecoverableSap()
     {
         PassedPointOfThePointOfNoReturn = true;
         Lethargy = Mathf.Clamp(Lethargy + .12f, 1f, 6f);

@@ -111,9 +111,9 @@ public class WakeDragable : Clickable
             {
                 // While asleep the drag is damped by 4 * Lethargy, so the sleeper moves only a
                 // fraction of the cursor's travel.
-                float real = 4 * Lethargy;
+                float damping = 4 * Lethargy;
                 Vector3 mousePos = FindObjectOfType<Camera>().ScreenToWorldPoint(Input.mousePosition);
-                mousePos = mousePos / real + Offset;
+                mousePos = mousePos / damping + Offset;
                 // z is forced to 0 so the sleeper stays in the 2D plane.
                 transform.localPosition = new Vector3(mousePos.x, mousePos.y, 0f);
             }
@@ -122,10 +122,10 @@ public class WakeDragable : Clickable
         {
             if (State == ClickState.Down)
             {
-                float real = 1 / Lethargy;
+                float speed = 1 / Lethargy;
                 Vector3 mousePos = FindObjectOfType<Camera>().ScreenToWorldPoint(Input.mousePosition);
                 Dir = new Vector3(mousePos.x - ParentRigidbody.transform.position.x, 0f, 0f);
-                ParentRigidbody.velocity = Dir * real;
+                ParentRigidbody.velocity = Dir * speed;
             }
         }
         

@@ -184,8 +184,7 @@ public class FinalClusterController : Clickable
         Lethargy = Mathf.Clamp(Lethargy + .04f, 1f, 6f);
         if (Camera.transform.rotation.eulerAngles.z < 60f)
         {
-            // 40 * 1 / 1000f is 0.04 degrees per frame.
-            Camera.transform.Rotate(0f, 0f, 40 * 1 / 1000f);
+            Camera.transform.Rotate(0f, 0f, .04f);
         }
     }
 

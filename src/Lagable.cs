@@ -89,7 +89,7 @@ public class Lagable : Dragable
             // Velocity scales with distance to the cursor: 3 units away at speed 2 gives 6
             // units/s, so the pen slows as it closes in.
             Dir = new Vector3(MousePos.x - ParentRigidbody.transform.position.x, MousePos.y - ParentRigidbody.transform.position.y, 0);
-            ParentRigidbody.velocity =(Dir * Speed);
+            ParentRigidbody.velocity = Dir * Speed;
         }
     }
 }

@@ -10,8 +10,7 @@ public class MatchingColor : MonoBehaviour
     public ParticleSystem ParticleSystem;
     void OnBecameVisible()
     {
-        Color BackgroundColor;
-        BackgroundColor = FindObjectOfType<Camera>().backgroundColor;
+        Color BackgroundColor = FindObjectOfType<Camera>().backgroundColor;
         
         // Particle systems are left untouched; only sprites are recolored.
         if (!IsParticleSystem)

@@ -15,6 +15,6 @@ public class MessWithProgress : MonoBehaviour
     void Update()
     {
         // Int Random.Range excludes the upper bound, so 4 never appears.
-        Timer.text = (Random.Range(-99, 4)).ToString();
+        Timer.text = Random.Range(-99, 4).ToString();
     }
 }

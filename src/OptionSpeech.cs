@@ -20,7 +20,7 @@ public class OptionSpeech : MonoBehaviour
         {
             FindObjectOfType<PromptManager>().ClearPrompt();
         }
-        Speech.gameObject.SetActive(true);
+        Speech.SetActive(true);
         Speech.GetComponentInChildren<TextMesh>().text = CSVReader.Instance.Messages[selection.gameObject.GetComponent<OptionClickable>().OptionIndex].Contents;
         // Box width is ActualWidth / 2 + 0.5: width 2 gives 1.5; text x-scale is 0.1 divided by
         // that value to cancel the stretch.

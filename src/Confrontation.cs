@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Three-step ordinal; no uses are shown here.
+/// Which of the three confrontations a scene stages; ConfrontationManager picks its lines by it.
 /// </summary>
 public enum Confrontation
 {
